@@ -77,6 +77,12 @@ public class MenuController : MonoBehaviour
         if(DataController.instance.level == 0){
             DataController.instance.level = 1;
         }
+        // ltb is not saved, so it starts past the purchase achievements already earned.
+        for(int c = 0; c < 3; c++){
+            if(DataController.instance.achivements[c + 24]){
+                ltb = c + 1;
+            }
+        }
         highScoreText.text = "" + DataController.instance.highScore;
         aud.volume = DataController.instance.volume;
         audback.volume = DataController.instance.volume;
@@ -648,6 +654,8 @@ public class MenuController : MonoBehaviour
     /// </summary>
     public void RestartValues(){
         SaveSystem.ResetData();
+        // The kept DataController goes too, so the reloaded scene's one starts from the defaults.
+        Destroy(DataController.instance.gameObject);
         SceneManager.LoadScene("Menu");
     }
     public void SetValues(){
@@ -664,7 +672,7 @@ public class MenuController : MonoBehaviour
         enemiesImage2.sprite = SM.enemySprite[1];
         // ltb walks the purchase-count achievements in slots 24 to 27. ltb < 4 is checked last, so
         // the array reads run first; at ltb 4 they read index 28 and lthingsBought[4], which must
-        // exist. ltb is not saved, so it restarts at 0 each scene load.
+        // exist. Start moves ltb past the ones already earned.
         if(DataController.instance.achivements[ltb + 24] == false && DataController.instance.thingsBought >= DataController.instance.lthingsBought[ltb] && ltb < 4){
         	SetAchivementsOn(ltb + 24);
         	ltb++;
