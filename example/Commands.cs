@@ -72,6 +72,8 @@ public static class Commands
         return found?.gameObject ?? throw new InvalidOperationException("nothing at " + path);
     }
 
+    static bool Outer(Transform t) => t != null && (t.gameObject.GetComponent<Collider2D>() != null || Outer(t.parent));
+
     public static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
     /// <summary>The scene, every active text, and where on the screen each object with a collider is.</summary>
@@ -81,8 +83,7 @@ public static class Commands
         var live = Engine.Objects.Where(o => o.activeInHierarchy).ToList();
         foreach (var text in live.Select(o => o.GetComponent<Text>()).Where(t => t != null && t.enabled))
             Console.WriteLine(PathOf(text.transform) + ": " + text.text.Replace("\n", " "));
-        foreach (var o in live.Where(o => o.GetComponent<Collider2D>() != null &&
-                     (o.transform.parent == null || o.transform.parent.gameObject.GetComponent<Collider2D>() == null)))
+        foreach (var o in live.Where(o => o.GetComponent<Collider2D>() != null && !Outer(o.transform.parent)))
         {
             var p = Camera.main.WorldToScreenPoint(o.transform.position);
             Console.WriteLine($"{o.name} at {p.x:0} {p.y:0}");

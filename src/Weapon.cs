@@ -66,6 +66,7 @@ public class Weapon : MonoBehaviour {
             Instantiate(ammo, shotPoint.position, transform.rotation);
             // The shell spawns midway between the weapon pivot and the muzzle.
             Instantiate(shell, (transform.position + shotPoint.transform.position) / 2f, transform.rotation);
+            GameController.instance.playerT.GetComponent<Player>().OnShoot();
             // With infinite ammo the count never drops, so reload never triggers.
             if (!GameController.instance.infiniteAmmo)
             {

@@ -39,7 +39,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static float gravity = -9.81f;
-        static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        static HashSet<(Collider2D, Collider2D, bool)> touching = new HashSet<(Collider2D, Collider2D, bool)>();
 
         static bool HasBody(Component c)
         {
@@ -68,7 +68,7 @@ namespace UnityEngine
             }
             var colliders = live.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled)
                 .Select(c => (c, box: Box(c), body: HasBody(c))).ToList();
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            var now = new HashSet<(Collider2D, Collider2D, bool)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
@@ -76,15 +76,16 @@ namespace UnityEngine
                     var (b, bb, bbody) = colliders[j];
                     if (a.gameObject == b.gameObject || !(abody || bbody)) continue;
                     if (ab.min.x > bb.max.x || bb.min.x > ab.max.x || ab.min.y > bb.max.y || bb.min.y > ab.max.y) continue;
-                    now.Add((a, b));
-                    if (!touching.Contains((a, b))) Enter(a, b);
+                    var pair = (a, b, a.isTrigger || b.isTrigger);
+                    now.Add(pair);
+                    if (!touching.Contains(pair)) Enter(a, b, pair.Item3);
                 }
             touching = now;
         }
 
-        static void Enter(Collider2D a, Collider2D b)
+        /// <summary>A pair that starts touching, or whose trigger setting changed while it touched.</summary>
+        static void Enter(Collider2D a, Collider2D b, bool trigger)
         {
-            bool trigger = a.isTrigger || b.isTrigger;
             foreach (var (self, other) in new[] { (a, b), (b, a) })
                 foreach (var mb in self.gameObject.components.OfType<MonoBehaviour>().Where(m => m.awoken).ToList())
                     if (trigger) Engine.Call(mb, "OnTriggerEnter2D", other);
