@@ -63,6 +63,7 @@ public class Shop : MonoBehaviour
     {
         if (IsChestReady())
         {
+            DataController.instance.rewardType = 0;
             AdManager.instance.DisplayVideoR();
         }
         else
