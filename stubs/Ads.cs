@@ -24,16 +24,9 @@ namespace GoogleMobileAds.Api
 
     public enum AdPosition { Bottom }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
-    public class Reward : EventArgs
-    {
-        public string Type = "coins";
-        public double Amount = 1;
-    }
+    public class Reward : EventArgs { }
 
     public class BannerView
     {

@@ -15,10 +15,7 @@ namespace Facebook.Unity
         bool Cancelled { get; }
     }
 
-    public interface ILoginResult : IResult
-    {
-        AccessToken AccessToken { get; }
-    }
+    public interface ILoginResult : IResult { }
 
     public interface IShareResult : IResult
     {
@@ -29,15 +26,12 @@ namespace Facebook.Unity
     {
         public string Error { get; set; }
         public bool Cancelled { get; set; }
-        public AccessToken AccessToken { get; set; }
         public string PostId { get; set; }
     }
 
     public class AccessToken
     {
         public static AccessToken CurrentAccessToken { get; internal set; }
-        public string TokenString { get; internal set; }
-        public IEnumerable<string> Permissions { get; internal set; }
     }
 
     public static class FB
@@ -55,9 +49,9 @@ namespace Facebook.Unity
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
-            AccessToken.CurrentAccessToken = new AccessToken { TokenString = Guid.NewGuid().ToString("N"), Permissions = permissions ?? new[] { "public_profile" } };
+            AccessToken.CurrentAccessToken = new AccessToken();
             Console.WriteLine("[facebook] logged in");
-            callback?.Invoke(new Result { AccessToken = AccessToken.CurrentAccessToken });
+            callback?.Invoke(new Result());
         }
 
         public static void FeedShare(string toId, Uri link, string linkName, string linkCaption, string linkDescription,

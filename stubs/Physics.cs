@@ -22,7 +22,6 @@ namespace UnityEngine
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public Vector2 size = new Vector2(1, 1);
     }
 
@@ -52,8 +51,7 @@ namespace UnityEngine
         {
             var s = c.transform.lossyScale;
             var half = new Vector3(Math.Abs(c.size.x * s.x), Math.Abs(c.size.y * s.y), 0) / 2;
-            var center = c.transform.position + (Vector3)c.offset;
-            return (center - half, center + half);
+            return (c.transform.position - half, c.transform.position + half);
         }
 
         internal static void Step(float dt)

@@ -23,7 +23,6 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; internal set; }
         public string storeSpecificId => id;
-        public ProductType type { get; internal set; }
     }
 
     public class Product
@@ -65,7 +64,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            products.all.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+            products.all.Add(new Product { definition = new ProductDefinition { id = id } });
             return this;
         }
     }

@@ -51,7 +51,7 @@ namespace UnityEngine
             {
                 var s = transform.lossyScale;
                 var px = sprite == null ? new Vector2(0, 0) : sprite.pixels;
-                return new Bounds { center = transform.position, size = new Vector3(Math.Abs(px.x / 100 * s.x), Math.Abs(px.y / 100 * s.y), 0) };
+                return new Bounds { size = new Vector3(Math.Abs(px.x / 100 * s.x), Math.Abs(px.y / 100 * s.y), 0) };
             }
         }
     }
