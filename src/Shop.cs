@@ -41,7 +41,8 @@ public class Shop : MonoBehaviour
 
     public void PurchaseEverything()
     {
-        AdManager.instance.DestroyBanner();
+        if(!DataController.instance.ads)
+            AdManager.instance.DestroyBanner();
         SceneManager.LoadScene("Purchase");
     }
 

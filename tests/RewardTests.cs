@@ -75,9 +75,9 @@ public class RewardTests
     }
 
     [Fact]
-    public void PurchaseEverythingUnlocksAllAndReturnsToTheMenu()
+    public void PurchaseEverythingAfterNoAdsUnlocksAllAndReturnsToTheMenu()
     {
-        Play.Fresh();
+        Play.Fresh(d => d.ads = true);
         UnityPurchasing.SetPaidForTests(true);
         Play.Do("call Shop.PE");
         Assert.Equal("Purchase", SceneManager.Current);
