@@ -8,8 +8,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The commands a player gives in place of touching the screen: call, select, type, tap, wait and
-/// show. Each one but wait and show is followed by one frame, as a touch is.
+/// The commands a player gives in place of touching the screen: call, select, type, tap, scroll,
+/// wait and show. Each one but wait and show is followed by one frame, as a touch is.
 /// </summary>
 public static class Commands
 {
@@ -34,6 +34,11 @@ public static class Commands
                     var weapon = Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Weapon>()).FirstOrDefault(w => w != null);
                     if (weapon == null) throw new InvalidOperationException("there is no play area in this scene");
                     weapon.OnTab();
+                    break;
+                case "scroll":
+                    var list = Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<ScrollRect>()).FirstOrDefault(s => s != null)
+                        ?? throw new InvalidOperationException("there is no list to scroll in this scene");
+                    list.content.anchoredPosition = new Vector2(list.content.anchoredPosition.x, float.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); return;
                 case "show": Show(); return;

@@ -42,10 +42,9 @@ public class MenuTests
         Assert.Contains("In", Commands.Find("Canvas/Customize").GetComponent<Animator>().triggers);
         Assert.True(Play.Active("Canvas/Customize/Weapons"));
         Assert.False(Play.Active("Canvas/Customize/Players"));
-        Commands.Find("Canvas/Customize/Weapons").GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
-        Play.Do("wait 1");
+        Play.Do("scroll 1200", "wait 1");
         var on = Enumerable.Range(0, 7).Where(i => Play.Active("Canvas/Customize/Weapons/Level" + i));
-        Assert.Equal(new[] { 2, 3, 4 }, on);
+        Assert.Equal(new[] { 4, 5, 6 }, on);
     }
 
     [Fact]
