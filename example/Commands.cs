@@ -31,13 +31,10 @@ public static class Commands
                 case "tap":
                     var xy = rest.Split(' ');
                     Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0);
-                    var weapon = Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Weapon>()).FirstOrDefault(w => w != null);
-                    if (weapon == null) throw new InvalidOperationException("there is no play area in this scene");
-                    weapon.OnTab();
+                    Shown<Weapon>("there is no play area in this scene").OnTab();
                     break;
                 case "scroll":
-                    var list = Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<ScrollRect>()).FirstOrDefault(s => s != null)
-                        ?? throw new InvalidOperationException("there is no list to scroll in this scene");
+                    var list = Shown<ScrollRect>("there is no list to scroll in this scene");
                     list.content.anchoredPosition = new Vector2(list.content.anchoredPosition.x, float.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); return;
@@ -67,6 +64,11 @@ public static class Commands
         try { method.Invoke(target, args); }
         catch (TargetInvocationException e) { throw e.InnerException; }
     }
+
+    /// <summary>The component on the first active object that has one, as the one a finger touches.</summary>
+    static T Shown<T>(string missing) where T : Component =>
+        Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null)
+        ?? throw new InvalidOperationException(missing);
 
     /// <summary>An object by its path from the scene's root, inactive ones too.</summary>
     public static GameObject Find(string path)
