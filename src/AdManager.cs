@@ -50,6 +50,9 @@ public class AdManager : MonoBehaviour
     public void RequestBanner() {
         string bannerID = "YOUR_BANNER_AD_UNIT_ID";
 
+        // The previous banner goes first, so a reloaded menu or a retry leaves only one view.
+        if (bannerAd != null)
+            bannerAd.Destroy();
         bannerAd = new BannerView(bannerID, AdSize.SmartBanner, AdPosition.Bottom);
         bannerAd.OnAdFailedToLoad += HandleOnAdFailedToLoad;
         AdRequest requestB = new AdRequest.Builder().Build();
@@ -82,7 +85,7 @@ public class AdManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// A failed banner load builds a new BannerView and retries at once.
+    /// A failed banner load is removed and a new BannerView retries at once.
     /// </summary>
     public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {

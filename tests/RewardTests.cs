@@ -109,7 +109,9 @@ public class RewardTests
     public void TheBannerShowsInTheMenuUnlessAdsAreRemoved()
     {
         Play.Fresh();
-        Assert.Contains("[ad] banner shown", Play.Do("call Shop.Reload", "wait 0.1"));
+        var output = Play.Do("call Shop.Reload", "wait 0.1");
+        Assert.Contains("[ad] banner removed", output);
+        Assert.Contains("[ad] banner shown", output);
         Play.Fresh(d => d.ads = true);
         Assert.DoesNotContain("[ad] banner", Play.Do("call Shop.Reload", "wait 0.1"));
     }
