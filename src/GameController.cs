@@ -85,10 +85,10 @@ public class GameController : MonoBehaviour
                 startTimeBTW -= decTime;//tiempo entre spawns
 
             }
-            else
+            else if (startTimeBTW > decTime)
             {
                 // Below minTime the gap still shrinks, at 1/30 of the step, so it can go on
-                // falling past 0.5 s.
+                // falling past 0.5 s, down to one step (0.05 s).
                 startTimeBTW -= decTime / 30f;
             }
         }
@@ -125,11 +125,11 @@ public class GameController : MonoBehaviour
     public void OnKill()//Mata al player
     {
 
-        // The game-over panel is scheduled even on repeated calls; the isKilled check below makes
-        // the rest run once.
-        Invoke("SetGameOver", 0.4f);
+        // Every enemy that reaches the dead player calls this; the isKilled check makes it all,
+        // the game-over panel too, run once.
         if (!Enemies.isKilled)
         {
+            Invoke("SetGameOver", 0.4f);
             TimeManager.DoSlowMotion();
             CameraController.ReSize(); //Zoom a Rifle
             CameraFollow.Follow(); //Sigue rifle
