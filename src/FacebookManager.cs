@@ -15,8 +15,8 @@ public class FacebookManager : MonoBehaviour
     private ulong lastClick;
     private float secondsLeft;
     private string timer;
-    private ulong diff;
-    private ulong m;
+    private long diff;
+    private long m;
 
     private void Awake()
     {
@@ -83,8 +83,8 @@ public class FacebookManager : MonoBehaviour
         {
             // DateTime ticks are 100 ns units; they are stored as a string because PlayerPrefs has
             // no ulong type.
-            diff = (ulong)DateTime.Now.Ticks;
-            lastClick = diff;
+            diff = DateTime.Now.Ticks;
+            lastClick = (ulong)diff;
             PlayerPrefs.SetString("LastClick", lastClick.ToString());
             MenuController.instance.PlayChaChin(2);
 
@@ -96,7 +96,7 @@ public class FacebookManager : MonoBehaviour
 
             // Right after a claim diff is near zero, so secondsLeft starts close to 259,200
             // seconds.
-            diff = ((ulong)DateTime.Now.Ticks - lastClick);
+            diff = (DateTime.Now.Ticks - (long)lastClick);
             m = diff / TimeSpan.TicksPerMillisecond;
             secondsLeft = (float)(msToWait - m) / 1000.0f;
         }
@@ -127,7 +127,7 @@ public class FacebookManager : MonoBehaviour
     /// </summary>
     private bool IsButtonReady()
     {
-        diff = ((ulong)DateTime.Now.Ticks - lastClick);
+        diff = (DateTime.Now.Ticks - (long)lastClick);
         m = diff / TimeSpan.TicksPerMillisecond;
         secondsLeft = (float)(msToWait - m) / 1000.0f;
 

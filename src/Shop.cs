@@ -14,8 +14,8 @@ public class Shop : MonoBehaviour
     public Text watchedTimes, textCode, codeStatus;
     private float secondsLimit = 600000f, secondsLimitD = 86400000f;
 
-    ulong diff, diffD;
-    ulong ms, msD;
+    long diff, diffD;
+    long ms, msD;
     float secondsLeft, secondsLeftD;
     string timer, timerD;
 
@@ -83,7 +83,7 @@ public class Shop : MonoBehaviour
         plus50B.interactable = false;
         DataController.instance.SaveData();
 
-        diff = ((ulong)System.DateTime.Now.Ticks - DataController.instance.timeClick);
+        diff = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClick);
         ms = diff / TimeSpan.TicksPerMillisecond;
         secondsLeft = (secondsLimit - (float)ms) / 1000;
     }
@@ -126,7 +126,7 @@ public class Shop : MonoBehaviour
             DataController.instance.diamondRewards = 0;
             DataController.instance.SaveData();
 
-            diffD = ((ulong)System.DateTime.Now.Ticks - DataController.instance.timeClickD);
+            diffD = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClickD);
             msD = diffD / TimeSpan.TicksPerMillisecond;
             secondsLeftD = (secondsLimitD - (float)msD) / 1000;
         }
@@ -155,7 +155,7 @@ public class Shop : MonoBehaviour
 
     bool IsChestReady()
     {
-        diff = ((ulong)System.DateTime.Now.Ticks - DataController.instance.timeClick);
+        diff = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClick);
         ms = diff / TimeSpan.TicksPerMillisecond;
         secondsLeft = (secondsLimit - (float)ms) / 1000;
 
@@ -170,7 +170,7 @@ public class Shop : MonoBehaviour
 
     bool IsButtonReady()
     {
-        diffD = ((ulong)System.DateTime.Now.Ticks - DataController.instance.timeClickD);
+        diffD = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClickD);
         msD = diffD / TimeSpan.TicksPerMillisecond;
         secondsLeftD = (secondsLimitD - (float)msD) / 1000;
         if (secondsLeftD <= 0)
