@@ -32,7 +32,7 @@ public class SaveSystem
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(DATA_PATH, FileMode.Open);
+            using FileStream stream = new FileStream(DATA_PATH, FileMode.Open);
 
             GameData data = bf.Deserialize(stream) as GameData;
             stream.Close();
