@@ -172,6 +172,7 @@ public class AdManager : MonoBehaviour
     }
     public void HandleOnAdClosed(object sender, EventArgs args)
     {
+        interstitialAd.Destroy();
         RequestInterstitial();
     }
 
