@@ -350,7 +350,7 @@ public class GameController : MonoBehaviour
 
     /// <summary>
     /// Stacks clipSize bullets downward from y 4.6 in steps of 0.2, then rebuilds clipBullets from
-    /// every object tagged Bullet.
+    /// every object tagged Bullet, top first.
     /// </summary>
     void ClipFull()//Recarga Bullets en Weapon
     {
@@ -367,6 +367,7 @@ public class GameController : MonoBehaviour
             Instantiate(clip[c], p, transform.rotation, bullets.transform);
         }
         clipBullets = GameObject.FindGameObjectsWithTag("Bullet");
+        System.Array.Sort(clipBullets, (a, b) => b.transform.position.y.CompareTo(a.transform.position.y));
         //Recarga Clip/Weapon
 
     }
@@ -374,8 +375,7 @@ public class GameController : MonoBehaviour
     public void OnShoot(int bulletLeft)//Disparar
     {
         bulletNumber--; //Menos 1 bullet en Weapon
-        // bulletLeft indexes clipBullets, which comes from the tag search, so its order follows
-        // that search.
+        // bulletLeft indexes clipBullets, which is sorted top first, so the lowest bullet goes.
         lastY = clipBullets[bulletLeft].transform.position.y;
 
         Destroy(clipBullets[bulletLeft]);
@@ -447,6 +447,7 @@ public class GameController : MonoBehaviour
             Instantiate(clip[0], p, transform.rotation, bullets.transform);
             //Recarga Clip
             clipBullets = GameObject.FindGameObjectsWithTag("Bullet");
+            System.Array.Sort(clipBullets, (a, b) => b.transform.position.y.CompareTo(a.transform.position.y));
         }
         else
         {
