@@ -49,10 +49,10 @@ public class Enemies : MonoBehaviour
     public SpriteRenderer lFootSR;
     public SpriteRenderer weaponSR;
 
-    private int r1;
-    private int r2;
-    private int r3;
-    private int r4;
+    private int headIndex;
+    private int bodyIndex;
+    private int feetIndex;
+    private int weaponIndex;
     private int count;
     private int r = 1;
 
@@ -90,21 +90,21 @@ public class Enemies : MonoBehaviour
         if (isKilled == false)
         {
             // Integer ranges exclude the top: heads 2–4, bodies 5–7, feet 8–9, weapons 11–13,
-            // hands 10. r4 13 means no weapon, so nothing is drawn or aimed.
-            r1 = Random.Range(2, 5);
-            r2 = Random.Range(5, 8);
-            r3 = Random.Range(8, 10);
-            r4 = Random.Range(11, 14);
+            // hands 10. weaponIndex 13 means no weapon, so nothing is drawn or aimed.
+            headIndex = Random.Range(2, 5);
+            bodyIndex = Random.Range(5, 8);
+            feetIndex = Random.Range(8, 10);
+            weaponIndex = Random.Range(11, 14);
 
-            headSR.sprite = SM.enemySprite[r1];
-            bodySR.sprite = SM.enemySprite[r2];
+            headSR.sprite = SM.enemySprite[headIndex];
+            bodySR.sprite = SM.enemySprite[bodyIndex];
             lHandSR.sprite = SM.enemySprite[10];
             rHandSR.sprite = SM.enemySprite[10];
-            rFootSR.sprite = SM.enemySprite[r3];
-            lFootSR.sprite = SM.enemySprite[r3];
-            if (r4 != 13)
+            rFootSR.sprite = SM.enemySprite[feetIndex];
+            lFootSR.sprite = SM.enemySprite[feetIndex];
+            if (weaponIndex != 13)
             {
-                weaponSR.sprite = SM.enemySprite[r4];
+                weaponSR.sprite = SM.enemySprite[weaponIndex];
             }else {
                 weaponObj.SetActive(false);
             }
@@ -144,8 +144,8 @@ public class Enemies : MonoBehaviour
     {
         if (!isKilled)
         {
-            // Only shooters (r4 12) stay in the kill state, because the lunge below clears kill
-            // for the others; their weapon then tips down 1° per step for 45 steps.
+            // Only shooters (weaponIndex 12) stay in the kill state, because the lunge below clears
+            // kill for the others; their weapon then tips down 1° per step for 45 steps.
             if (kill == true)
             {
                 if (count < 45)
@@ -154,7 +154,7 @@ public class Enemies : MonoBehaviour
                     rotZ -= 1;
                 }
             }
-            else if(r4 != 13){
+            else if(weaponIndex != 13){
             // Aims at (0, -3), the point the lunge and EnemyAmmo also head for; on the right the x
             // term is flipped to match the mirrored scale.
             Vector3 difference = new Vector3(0, -3, 0) - hitingObj.transform.position;
@@ -169,7 +169,7 @@ public class Enemies : MonoBehaviour
             }
 
             // Weapon 11 gets a further -55° on top of the aim angle.
-            if (r4 == 11)
+            if (weaponIndex == 11)
             {
                 rotZ -= 55;
             }
@@ -203,7 +203,7 @@ public class Enemies : MonoBehaviour
 
             // Non-shooters lunge toward (0, -3) with force proportional to distance, e.g. from (4,
             // 1) the force is (-4000, -4000); turning off the trigger lets the body collide.
-            if (kill == true && r4 != 12)
+            if (kill == true && weaponIndex != 12)
             {
                 float xpos = transform.position.x * -1;
                 float ypos = (transform.position.y + 3) * -1;
@@ -353,8 +353,8 @@ public class Enemies : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the first enemy to strike ends the game; a shooter (r4 12) also fires enemyBullet from
-    /// its weapon along the aim.
+    /// Only the first enemy to strike ends the game; a shooter (weaponIndex 12) also fires
+    /// enemyBullet from its weapon along the aim.
     /// </summary>
     private void Kill() {
 
@@ -362,7 +362,7 @@ public class Enemies : MonoBehaviour
         if (GameController.isDead == false && imDead == false)
         {
             GameController.isDead = true;
-            if (r4 == 12 && imDead == false)
+            if (weaponIndex == 12 && imDead == false)
             {
                 Instantiate(enemyBullet, weaponObj.transform.position, hitingObj.transform.rotation);
 
