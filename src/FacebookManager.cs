@@ -16,7 +16,7 @@ public class FacebookManager : MonoBehaviour
     private float secondsLeft;
     private string timer;
     private long diff;
-    private long m;
+    private long ms;
 
     private void Awake()
     {
@@ -83,8 +83,7 @@ public class FacebookManager : MonoBehaviour
         {
             // DateTime ticks are 100 ns units; they are stored as a string because PlayerPrefs has
             // no ulong type.
-            diff = DateTime.Now.Ticks;
-            lastClick = (ulong)diff;
+            lastClick = (ulong)DateTime.Now.Ticks;
             PlayerPrefs.SetString("LastClick", lastClick.ToString());
             MenuController.instance.PlayChaChin(2);
 
@@ -97,8 +96,8 @@ public class FacebookManager : MonoBehaviour
             // Right after a claim diff is near zero, so secondsLeft starts close to 259,200
             // seconds.
             diff = (DateTime.Now.Ticks - (long)lastClick);
-            m = diff / TimeSpan.TicksPerMillisecond;
-            secondsLeft = (float)(msToWait - m) / 1000.0f;
+            ms = diff / TimeSpan.TicksPerMillisecond;
+            secondsLeft = (msToWait - ms) / 1000.0f;
         }
         else
         {
@@ -128,8 +127,8 @@ public class FacebookManager : MonoBehaviour
     private bool IsButtonReady()
     {
         diff = (DateTime.Now.Ticks - (long)lastClick);
-        m = diff / TimeSpan.TicksPerMillisecond;
-        secondsLeft = (float)(msToWait - m) / 1000.0f;
+        ms = diff / TimeSpan.TicksPerMillisecond;
+        secondsLeft = (msToWait - ms) / 1000.0f;
 
         if (secondsLeft < 0)
         {

@@ -12,7 +12,7 @@ public class Shop : MonoBehaviour
 
     public Text plus50T, plus1D;
     public Text watchedTimes, textCode, codeStatus;
-    private float secondsLimit = 600000f, secondsLimitD = 86400000f;
+    private float msToWait = 600000f, msToWaitD = 86400000f;
 
     long diff, diffD;
     long ms, msD;
@@ -85,7 +85,7 @@ public class Shop : MonoBehaviour
 
         diff = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClick);
         ms = diff / TimeSpan.TicksPerMillisecond;
-        secondsLeft = (secondsLimit - (float)ms) / 1000;
+        secondsLeft = (msToWait - ms) / 1000;
     }
 
     public void DiamondVideo()
@@ -128,7 +128,7 @@ public class Shop : MonoBehaviour
 
             diffD = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClickD);
             msD = diffD / TimeSpan.TicksPerMillisecond;
-            secondsLeftD = (secondsLimitD - (float)msD) / 1000;
+            secondsLeftD = (msToWaitD - msD) / 1000;
         }
     }
 
@@ -157,7 +157,7 @@ public class Shop : MonoBehaviour
     {
         diff = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClick);
         ms = diff / TimeSpan.TicksPerMillisecond;
-        secondsLeft = (secondsLimit - (float)ms) / 1000;
+        secondsLeft = (msToWait - ms) / 1000;
 
         if (secondsLeft <= 0)
         {
@@ -172,7 +172,7 @@ public class Shop : MonoBehaviour
     {
         diffD = (System.DateTime.Now.Ticks - (long)DataController.instance.timeClickD);
         msD = diffD / TimeSpan.TicksPerMillisecond;
-        secondsLeftD = (secondsLimitD - (float)msD) / 1000;
+        secondsLeftD = (msToWaitD - msD) / 1000;
         if (secondsLeftD <= 0)
         {
             plus1D.fontSize = 40;
