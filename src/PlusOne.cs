@@ -52,11 +52,11 @@ public class PlusOne : MonoBehaviour
     public void Click()
     {
         aud.volume = DataController.instance.volume;
-        // The bonus only works while there is ammo left, 1 to 19. With 0 or 20 or more, the error
-        // plays.
+        // The bonus only works while the clip is neither empty nor full, 1 to 19 bullets.
+        // Otherwise the error plays.
         if(Weapon.bulletLeft > 0)
         {
-            if(Weapon.bulletLeft < 20)
+            if(Weapon.bulletLeft < GameController.clipSize)
             {
                 if(clickAvaible)
                     {
