@@ -69,7 +69,7 @@ public class DataController : MonoBehaviour
     public ulong timeClick;
     public ulong timeClickD;
     public bool ads;
-    public bool pe;//player equiped
+    public bool pe;//purchase everything bought
     private void Awake()
     {
         if (instance == null)

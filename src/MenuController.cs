@@ -154,8 +154,8 @@ public class MenuController : MonoBehaviour
         else{
             clickAdL = 15;
         }
-        // Range(0,6) gives 0..5, so only 5 passes: about a 1 in 6 chance. The float overload below
-        // gives a delay from 8 up to 11 seconds.
+        // Range(0,6) gives 0..5, so only 5 passes: about a 1 in 6 chance. The int overload below
+        // gives a delay of 8, 9 or 10 seconds.
         randomShare = Random.Range(0,6);
         if(randomShare >=5){
             float r =  Random.Range(8,11);
@@ -671,8 +671,8 @@ public class MenuController : MonoBehaviour
         enemiesImage1.sprite = SM.enemySprite[0];
         enemiesImage2.sprite = SM.enemySprite[1];
         // ltb walks the purchase-count achievements in slots 24 to 27. ltb < 4 is checked last, so
-        // the array reads run first; at ltb 4 they read index 28 and lthingsBought[4], which must
-        // exist. Start moves ltb past the ones already earned.
+        // the array reads run first; at ltb 4, after the 8000-purchase tier, achivements[28] is out
+        // of range and throws. Start moves ltb past the ones already earned.
         if(DataController.instance.achivements[ltb + 24] == false && DataController.instance.thingsBought >= DataController.instance.lthingsBought[ltb] && ltb < 4){
         	SetAchivementsOn(ltb + 24);
         	ltb++;
