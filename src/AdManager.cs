@@ -52,7 +52,7 @@ public class AdManager : MonoBehaviour
 
         // The previous banner goes first, so a reloaded menu or a retry leaves only one view.
         if (bannerAd != null)
-            bannerAd.Destroy();
+            DestroyBanner();
         bannerAd = new BannerView(bannerID, AdSize.SmartBanner, AdPosition.Bottom);
         bannerAd.OnAdFailedToLoad += HandleOnAdFailedToLoad;
         AdRequest requestB = new AdRequest.Builder().Build();
